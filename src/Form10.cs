@@ -5,6 +5,7 @@ namespace WindowsApplication5
 	using System.ComponentModel;
 	using System.Drawing.Drawing2D;
 	using System.Drawing.Printing;
+	using System.Globalization;
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
 	using System.IO;
@@ -289,6 +290,7 @@ namespace WindowsApplication5
 			// A new blank bitmap is made on each call so that numbers from before a clear are not
 			// left under the new ones.
 			pictureBox3.Image = new Bitmap(pictureBox3.Width,pictureBox3.Height);
+			seiseki_set();
 			// Each call is (kind, x offset, y offset). Kinds 0 to 4 are addition, subtraction,
 			// multiplication, division and consumption tax, matching the section order in
 			// seiseki_meg.
@@ -319,11 +321,10 @@ namespace WindowsApplication5
 				wk_double_goukei=wk_double_goukei * 100;
 				
 				string str = wk_double_goukei.ToString("f0");
-				// These literals match how infinity and NaN are formatted under the Japanese
-				// culture. Under another culture they will not match, and the raw text would be
-				// shown.
-				if("+∞"==str){str = "-";}
-				if("NaN (非数値)"==str){str = "-";}
+				// ToString gives the current culture's own infinity and NaN symbols, so they are
+				// compared with those.
+				if(NumberFormatInfo.CurrentInfo.PositiveInfinitySymbol==str){str = "-";}
+				if(NumberFormatInfo.CurrentInfo.NaNSymbol==str){str = "-";}
 				print_string(Form1.seiseki_ques[i,k].ToString(),topx+39,topy+ 43+k*20,"Black",9,6);
 				print_string(Form1.seiseki_ok[i,k].ToString()  ,topx+81,topy+ 43+k*20,"Black",9,6);
 				print_string(str+"%"                          ,topx+126,topy+ 43+k*20,"Black",9,6);
@@ -337,8 +338,8 @@ namespace WindowsApplication5
 			wk_double_goukei=wk_double_goukei * 100;
 				
 			string str2 = wk_double_goukei.ToString("f0");
-			if("+∞"==str2){str2 = "-";}
-			if("NaN (非数値)"==str2){str2 = "-";}
+			if(NumberFormatInfo.CurrentInfo.PositiveInfinitySymbol==str2){str2 = "-";}
+			if(NumberFormatInfo.CurrentInfo.NaNSymbol==str2){str2 = "-";}
 			print_string(str2+"%"                                   ,topx+126,topy+ 43+60,"Black",9,6);
 			
 		}
@@ -741,8 +742,8 @@ namespace WindowsApplication5
 					string str = total_per.ToString("f0");
 					// This is the same infinity and NaN check as in ten_set, but here it uses the
 					// full-width dash to suit the full-width report.
-					if("+∞"==str){str = "－";}
-					if("NaN (非数値)"==str){str = "－";}
+					if(NumberFormatInfo.CurrentInfo.PositiveInfinitySymbol==str){str = "－";}
+					if(NumberFormatInfo.CurrentInfo.NaNSymbol==str){str = "－";}
 					
 					str = new String(' ',9-str.Length) + str;
 					str =Strings.StrConv(str, VbStrConv.Wide, 0x411);
@@ -765,8 +766,8 @@ namespace WindowsApplication5
 				
 				string wk_str = total_per.ToString("f0");
 				
-				if("+∞"==wk_str){wk_str = "－";}
-				if("NaN (非数値)"==wk_str){wk_str = "－";}
+				if(NumberFormatInfo.CurrentInfo.PositiveInfinitySymbol==wk_str){wk_str = "－";}
+				if(NumberFormatInfo.CurrentInfo.NaNSymbol==wk_str){wk_str = "－";}
 				
 				wk_str = new String(' ',9-wk_str.Length) + wk_str;
 				wk_str =Strings.StrConv(wk_str, VbStrConv.Wide, 0x411);

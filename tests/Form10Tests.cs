@@ -55,5 +55,22 @@ namespace WindowsApplication5.Tests
 				Assert.Contains("［かんたん］１０９９０％１００", Rows(form));
 			}
 		}
+
+		[Fact]
+		public void NoQuestionsAskedShowsADashForTheRate()
+		{
+			Array.Clear(Form1.seiseki_ques, 0, Form1.seiseki_ques.Length);
+			Array.Clear(Form1.seiseki_ok, 0, Form1.seiseki_ok.Length);
+			Array.Clear(Form1.seiseki_time, 0, Form1.seiseki_time.Length);
+			Form1.seiseki_ok[0, 1] = 3;
+
+			using (Form10 form = Open())
+			{
+				string[] rows = Rows(form);
+				Assert.Contains("［かんたん］００－％０", rows);	// 0 of 0: NaN
+				Assert.Contains("［ふつう］０３－％０", rows);		// 3 of 0: infinity
+				Assert.Contains("合計０３－％０", rows);
+			}
+		}
 	}
 }
