@@ -1,7 +1,11 @@
 namespace WindowsApplication5.Tests
 {
 	using System;
+	using System.Collections.Generic;
+	using System.Drawing;
+	using System.Drawing.Printing;
 	using System.IO;
+	using System.Linq;
 	using System.Reflection;
 	using System.Text;
 	using System.Windows.Forms;
@@ -31,6 +35,88 @@ namespace WindowsApplication5.Tests
 		static string[] Rows(Form10 form)
 		{
 			return Report(form).Replace("　", "").Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+		}
+
+		// Clicks while a timer answers each message box that comes up; returns their captions.
+		static List<string> Answer(DialogResult answer, MethodInvoker click)
+		{
+			List<string> captions = new List<string>();
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form open in Application.OpenForms)
+				{
+					if (!(open is Form10) && open.DialogResult == DialogResult.None)
+					{
+						captions.Add(open.Text);
+						open.DialogResult = answer;
+						break;
+					}
+				}
+			};
+			timer.Start();
+			click();
+			timer.Dispose();
+			return captions;
+		}
+
+		static void Click(Form10 form, string button, DialogResult answer)
+		{
+			Answer(answer, ((Button)Field(form, button)).PerformClick);
+		}
+
+		static void Fill()
+		{
+			for (int i = 0; i < 6; i++)
+			{
+				for (int k = 0; k < 4; k++)
+				{
+					Form1.seiseki_ques[i, k] = 10 * i + k + 1;
+					Form1.seiseki_ok[i, k] = k + 1;
+					Form1.seiseki_time[i, k] = 100 * i + k;
+				}
+			}
+		}
+
+		// The counts Fill set, but the three shown levels of each cleared kind are 0.
+		static void AssertCounts(Func<int, bool> cleared)
+		{
+			for (int i = 0; i < 6; i++)
+			{
+				for (int k = 0; k < 4; k++)
+				{
+					bool zero = i < 5 && k < 3 && cleared(i);
+					Assert.Equal(zero ? 0 : 10 * i + k + 1, Form1.seiseki_ques[i, k]);
+					Assert.Equal(zero ? 0 : k + 1, Form1.seiseki_ok[i, k]);
+					Assert.Equal(zero ? 0 : 100 * i + k, Form1.seiseki_time[i, k]);
+				}
+			}
+		}
+
+		// Clears as the buttons do and checks the arrays, the report's total rows and the rewritten file.
+		static void AssertClear(string button, Func<int, bool> cleared)
+		{
+			Form1.seiseki_name = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+			Fill();
+			using (Form10 form = Open())
+			{
+				Click(form, button, DialogResult.No);
+				AssertCounts(delegate(int i) { return false; });
+				Assert.False(File.Exists(Form1.seiseki_name));
+
+				Click(form, button, DialogResult.Yes);
+				AssertCounts(cleared);
+				string[] totals = Rows(form).Where(delegate(string row) { return row.StartsWith("合計"); }).ToArray();
+				for (int i = 0; i < 5; i++)
+				{
+					Assert.Equal(cleared(i), totals[i] == "合計００－％０");
+				}
+			}
+			Fill();
+			Form1.seiseki_reader(Form1.seiseki_name);
+			File.Delete(Form1.seiseki_name);
+			AssertCounts(cleared);
 		}
 
 		[Fact]
@@ -71,6 +157,92 @@ namespace WindowsApplication5.Tests
 				Assert.Contains("［ふつう］０３－％０", rows);		// 3 of 0: infinity
 				Assert.Contains("合計０３－％０", rows);
 			}
+		}
+
+		[Theory]
+		[InlineData("button_cls1", 0)]
+		[InlineData("button_cls2", 1)]
+		[InlineData("button_cls3", 2)]
+		[InlineData("button_cls4", 3)]
+		[InlineData("button_cls5", 4)]
+		public void ClearOneKindOnlyAfterYes(string button, int kind)
+		{
+			AssertClear(button, delegate(int i) { return i == kind; });
+		}
+
+		[Fact]
+		public void ClearAllOnlyAfterYes()
+		{
+			AssertClear("button_allcls", delegate(int i) { return true; });
+		}
+
+		[Fact]
+		public void PrintIsRefusedWhileUnregistered()
+		{
+			using (Form10 form = Open())
+			{
+				Assert.Equal(new string[] { "登録確認" }, Answer(DialogResult.OK, ((Button)Field(form, "button2")).PerformClick));
+			}
+		}
+
+		[Fact]
+		public void PrintPagesTheWholeReport()
+		{
+			Fill();
+			using (Form10 form = Open())
+			{
+				// What button2_Click sets up before Print() once the user is registered.
+				FieldInfo strings = typeof(Form10).GetField("strings", BindingFlags.NonPublic | BindingFlags.Instance);
+				string report = Report(form);
+				strings.SetValue(form, report);
+				PrintDocument document = (PrintDocument)Field(form, "printDocument1");
+				BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+				Graphics paper = Graphics.FromImage(new Bitmap(400, 300));
+				PrintPageEventArgs page;
+				int pages = 0;
+				do
+				{
+					string before = (string)strings.GetValue(form);
+					page = new PrintPageEventArgs(paper, new Rectangle(10, 10, 380, 280), new Rectangle(0, 0, 400, 300), null);
+					typeof(PrintDocument).GetMethod("OnPrintPage", flags).Invoke(document, new object[] { page });
+					string after = (string)strings.GetValue(form);
+					if (page.HasMorePages)
+					{
+						Assert.True(after.Length < before.Length);
+						Assert.EndsWith(after, before);
+					}
+					pages++;
+				} while (page.HasMorePages && pages < 100);
+
+				Assert.InRange(pages, 2, 99);
+				Assert.Equal(report, strings.GetValue(form));
+				Assert.Equal(new string[] { "確認" }, Answer(DialogResult.OK, delegate
+				{
+					typeof(PrintDocument).GetMethod("OnEndPrint", flags).Invoke(document, new object[] { new PrintEventArgs() });
+				}));
+			}
+		}
+
+		[Fact]
+		public void OkClosesTheWindow()
+		{
+			Form10 form = Open();
+			((Button)Field(form, "button1")).PerformClick();
+			Assert.True(form.IsDisposed);
+		}
+
+		[Theory]
+		[InlineData(1, 0.8)]
+		[InlineData(0, 1.0)]
+		public void OpacityFollowsTheSettings(int tou_chack, double opacity)
+		{
+			Form1.tou_chack = tou_chack;
+			Form1.toushi = 80;
+			using (Form10 form = Open())
+			{
+				Assert.Equal(opacity, form.Opacity, 2);
+			}
+			Form1.tou_chack = 0;
 		}
 	}
 }
