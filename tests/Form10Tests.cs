@@ -61,9 +61,9 @@ namespace WindowsApplication5.Tests
 			return captions;
 		}
 
-		static void Click(Form10 form, string button, DialogResult answer)
+		static List<string> Click(Form10 form, string button, DialogResult answer)
 		{
-			Answer(answer, ((Button)Field(form, button)).PerformClick);
+			return Answer(answer, ((Button)Field(form, button)).PerformClick);
 		}
 
 		static void Fill()
@@ -181,7 +181,7 @@ namespace WindowsApplication5.Tests
 		{
 			using (Form10 form = Open())
 			{
-				Assert.Equal(new string[] { "登録確認" }, Answer(DialogResult.OK, ((Button)Field(form, "button2")).PerformClick));
+				Assert.Equal(new string[] { "登録確認" }, Click(form, "button2", DialogResult.OK));
 			}
 		}
 
@@ -192,11 +192,11 @@ namespace WindowsApplication5.Tests
 			using (Form10 form = Open())
 			{
 				// What button2_Click sets up before Print() once the user is registered.
-				FieldInfo strings = typeof(Form10).GetField("strings", BindingFlags.NonPublic | BindingFlags.Instance);
+				BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+				FieldInfo strings = typeof(Form10).GetField("strings", flags);
 				string report = Report(form);
 				strings.SetValue(form, report);
 				PrintDocument document = (PrintDocument)Field(form, "printDocument1");
-				BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
 				Graphics paper = Graphics.FromImage(new Bitmap(400, 300));
 				PrintPageEventArgs page;
 				int pages = 0;
