@@ -433,6 +433,9 @@ namespace WindowsApplication5
 
 			Graphics dp = Graphics.FromImage( this.pictureBox3.Image);
 			dp.DrawString(printstr,kan_font, picbrush, curx, cury);
+			dp.Dispose();
+			picbrush.Dispose();
+			kan_font.Dispose();
 		}
 		private void printgrd_string(string printstr, int curx, int cury, string piccolor,string piccolor2,int fsize,int printstyle)
 		{
@@ -465,6 +468,10 @@ namespace WindowsApplication5
 
 			dp.FillPath(bgb,gb);
 			dp.DrawPath(Pens.Black , gb);
+			dp.Dispose();
+			kan_font.Dispose();
+			bgb.Dispose();
+			gb.Dispose();
 		}
 
 		private void printbrush_string(string printstr, int curx, int cury, string piccolor,string piccolor2,int fsize,int printstyle)
@@ -492,6 +499,9 @@ namespace WindowsApplication5
 			LinearGradientBrush bgb=new LinearGradientBrush(rect , c1 , c2  , 
 				LinearGradientMode.Vertical);
 			dp.DrawString(printstr,kan_font, bgb, curx, cury);
+			dp.Dispose();
+			kan_font.Dispose();
+			bgb.Dispose();
 		}
 
 		private void pic_Paint(int curx1,int cury1 ,int curx2,int cury2 ,string piccolor, string modetype )
@@ -515,6 +525,9 @@ namespace WindowsApplication5
 				case "FillPolygon"   : break;
 				default:break;
 			}
+			dp.Dispose();
+			picbrush.Dispose();
+			PicPen.Dispose();
 			return;
 			
 		}
