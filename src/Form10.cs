@@ -237,7 +237,7 @@ namespace WindowsApplication5
 			this.MinimizeBox = false;
 			this.Name = "Form10";
 			this.Text = "成績表";
-			this.Load += new System.EventHandler(this.Form8_Load);
+			this.Load += new System.EventHandler(this.Form10_Load);
 			this.ResumeLayout(false);
 		}
 		#endregion
@@ -247,7 +247,7 @@ namespace WindowsApplication5
 			MessageBeep(0);
 		}
 
-		private void Form8_Load(object sender, System.EventArgs e)
+		private void Form10_Load(object sender, System.EventArgs e)
 		{
 			this.Top  = (Screen.PrimaryScreen.WorkingArea.Height-this.Height)/2;
 			this.Left = (Screen.PrimaryScreen.WorkingArea.Width-this.Width)/2;
