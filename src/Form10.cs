@@ -256,21 +256,12 @@ namespace WindowsApplication5
 
 			this.TopMost =true;
 
-			double wk_nyuryoku;
 			if(Form1.tou_chack==0){this.Opacity=1;}
 			else
 			{
 				// Opacity takes 0.0 to 1.0, so the percentage setting is scaled down; for example
 				// a value of 80 gives 0.8.
-				wk_nyuryoku = 1.0 * Form1.toushi/100;
-				this.Opacity=wk_nyuryoku;
-			}
-
-			if(Form1.tou_chack==0){this.Opacity=1;}
-			else
-			{
-				wk_nyuryoku = 1.0 * Form1.toushi/100;
-				this.Opacity=wk_nyuryoku;
+				this.Opacity=1.0 * Form1.toushi/100;
 			}
 
 			pictureBox3.BackColor = Color.Transparent;
