@@ -373,13 +373,13 @@ namespace WindowsApplication5
 
 			// This draws a grid of 4 columns by 5 rows, each cell 45×20. The outer loop steps
 			// across columns and the inner loop steps down rows.
-			for(y=0 ; y<yoko ; y++)
+			for(x=0 ; x<yoko ; x++)
 			{
-				for(x=0 ; x<tate ; x++)
+				for(y=0 ; y<tate ; y++)
 				{
 				
-					cur_x= top_x + (y*return_x);
-					cur_y= top_y + (x*return_y);
+					cur_x= top_x + (x*return_x);
+					cur_y= top_y + (y*return_y);
 			
 					pic_Paint(cur_x ,cur_y, return_x ,return_y,"Black" ,"DrawRectangle");
 				}
