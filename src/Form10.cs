@@ -441,9 +441,6 @@ namespace WindowsApplication5
 
 			Graphics dp = Graphics.FromImage( this.pictureBox1.Image);
 
-			Font kan_font  = new Font("ＭＳ Ｐ ゴシック",  fsize);
-	
-
 			// The gradient rectangle is only fsize square, starting at the text origin, so the
 			// top-to-bottom colour blend spans that height.
 			Rectangle rect=new Rectangle(curx, cury, fsize ,fsize);
@@ -460,7 +457,6 @@ namespace WindowsApplication5
 			dp.FillPath(bgb,gb);
 			dp.DrawPath(Pens.Black , gb);
 			dp.Dispose();
-			kan_font.Dispose();
 			bgb.Dispose();
 			gb.Dispose();
 		}
