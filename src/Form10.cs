@@ -628,8 +628,7 @@ namespace WindowsApplication5
 			now = DateTime.Now;
 			wk_date  = now.ToLongDateString() + " (" + now.ToString("dddd") + ")";
 
-			now = DateTime.Now;
-			wk_time = now.ToLongTimeString();
+			wk_time = DateTime.Now.ToLongTimeString();
 			
 			
 			wk_meg = "暗卓Ver2.0 の成績ファイル\r\n";
@@ -667,16 +666,11 @@ namespace WindowsApplication5
 			double total_per=0;
 
 
-			DateTime now;
+			wk_day = DateTime.Now.ToString("dddd");
 
-			now = DateTime.Now;
-			wk_day = now.ToString("dddd");
+			wk_date  =DateTime.Now.ToLongDateString() + " (" + wk_day + ")";
 
-			now = DateTime.Now;
-			wk_date  =now.ToLongDateString() + " (" + wk_day + ")";
-
-			now = DateTime.Now;
-			wk_time = now.ToLongTimeString();
+			wk_time = DateTime.Now.ToLongTimeString();
 
 			wk_meg = "　　　　成績表　　　"    + Form1.user_name +"　　　　　　　"     + wk_date + "  " + wk_time + "\r\n\r\n";
 
