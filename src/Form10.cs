@@ -660,9 +660,9 @@ namespace WindowsApplication5
 			string wk_day ;
 			string wk_date ;
 			string wk_time ;
-			string koumoku_name="";
-			string wk_koumoku_name="";
-			string wk_koumoku_num ="";
+			string wk_time_str="";
+			string wk_ques_str="";
+			string wk_ok_str ="";
 			double total_per=0;
 
 
@@ -710,20 +710,20 @@ namespace WindowsApplication5
 					}
 					
 					
-					wk_koumoku_name =Form1.seiseki_ques[i,k].ToString();
+					wk_ques_str =Form1.seiseki_ques[i,k].ToString();
 					// The column is right-aligned to 7 characters before being widened to
 					// full-width. A value longer than 7 digits makes the pad count negative, which
 					// throws; the same holds for 9 and 12 in the columns below.
-					wk_koumoku_name = new String(' ', 7 - wk_koumoku_name.Length) + wk_koumoku_name;
-					wk_koumoku_name=Strings.StrConv(wk_koumoku_name, VbStrConv.Wide, 0x411);
+					wk_ques_str = new String(' ', 7 - wk_ques_str.Length) + wk_ques_str;
+					wk_ques_str=Strings.StrConv(wk_ques_str, VbStrConv.Wide, 0x411);
 					
-					wk_koumoku_num =Form1.seiseki_ok[i,k].ToString();
-					wk_koumoku_num = new String(' ', 9 - wk_koumoku_num.Length) + wk_koumoku_num;
-					wk_koumoku_num=Strings.StrConv(wk_koumoku_num, VbStrConv.Wide, 0x411);
+					wk_ok_str =Form1.seiseki_ok[i,k].ToString();
+					wk_ok_str = new String(' ', 9 - wk_ok_str.Length) + wk_ok_str;
+					wk_ok_str=Strings.StrConv(wk_ok_str, VbStrConv.Wide, 0x411);
 
-					koumoku_name =Form1.seiseki_time[i,k].ToString();
-					koumoku_name = new String(' ', 12 - koumoku_name.Length) + koumoku_name;
-					koumoku_name=Strings.StrConv(koumoku_name, VbStrConv.Wide, 0x411);
+					wk_time_str =Form1.seiseki_time[i,k].ToString();
+					wk_time_str = new String(' ', 12 - wk_time_str.Length) + wk_time_str;
+					wk_time_str=Strings.StrConv(wk_time_str, VbStrConv.Wide, 0x411);
 
 
 					wk_ques_goukei=wk_ques_goukei+Form1.seiseki_ques[i,k];
@@ -741,19 +741,19 @@ namespace WindowsApplication5
 					
 					str = new String(' ',9-str.Length) + str;
 					str =Strings.StrConv(str, VbStrConv.Wide, 0x411);
-					wk_meg = wk_meg + wk_koumoku_name + wk_koumoku_num + str + "％" + koumoku_name +  "\r\n";
+					wk_meg = wk_meg + wk_ques_str + wk_ok_str + str + "％" + wk_time_str +  "\r\n";
 				}
-				wk_koumoku_name =wk_ques_goukei.ToString();
-				wk_koumoku_name = new String(' ', 7 - wk_koumoku_name.Length) + wk_koumoku_name;
-				wk_koumoku_name=Strings.StrConv(wk_koumoku_name, VbStrConv.Wide, 0x411);
+				wk_ques_str =wk_ques_goukei.ToString();
+				wk_ques_str = new String(' ', 7 - wk_ques_str.Length) + wk_ques_str;
+				wk_ques_str=Strings.StrConv(wk_ques_str, VbStrConv.Wide, 0x411);
 					
-				wk_koumoku_num =wk_ok_goukei.ToString();
-				wk_koumoku_num = new String(' ', 9 - wk_koumoku_num.Length) + wk_koumoku_num;
-				wk_koumoku_num=Strings.StrConv(wk_koumoku_num, VbStrConv.Wide, 0x411);
+				wk_ok_str =wk_ok_goukei.ToString();
+				wk_ok_str = new String(' ', 9 - wk_ok_str.Length) + wk_ok_str;
+				wk_ok_str=Strings.StrConv(wk_ok_str, VbStrConv.Wide, 0x411);
 
-				koumoku_name =wk_time_goukei.ToString();
-				koumoku_name = new String(' ', 12 - koumoku_name.Length) + koumoku_name;
-				koumoku_name=Strings.StrConv(koumoku_name, VbStrConv.Wide, 0x411);
+				wk_time_str =wk_time_goukei.ToString();
+				wk_time_str = new String(' ', 12 - wk_time_str.Length) + wk_time_str;
+				wk_time_str=Strings.StrConv(wk_time_str, VbStrConv.Wide, 0x411);
 
 				total_per = 1.0*wk_ok_goukei/(1.0*wk_ques_goukei);
 				total_per=total_per * 100;
@@ -765,7 +765,7 @@ namespace WindowsApplication5
 				
 				wk_str = new String(' ',9-wk_str.Length) + wk_str;
 				wk_str =Strings.StrConv(wk_str, VbStrConv.Wide, 0x411);
-				wk_meg = wk_meg + "　　　　　合計　　" + wk_koumoku_name + wk_koumoku_num + wk_str + "％" + koumoku_name + "\r\n\r\n";		
+				wk_meg = wk_meg + "　　　　　合計　　" + wk_ques_str + wk_ok_str + wk_str + "％" + wk_time_str + "\r\n\r\n";		
 			}
 			this.richTextBox1.Text = wk_meg;
 			
