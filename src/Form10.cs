@@ -912,7 +912,7 @@ namespace WindowsApplication5
 		//終了処理
 		private void printDocument1_EndPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
 		{
-			System.Windows.Forms.MessageBox.Show("印刷が終了しました。", "確認");;
+			System.Windows.Forms.MessageBox.Show("印刷が終了しました。", "確認");
 		}
 
 		#endregion
