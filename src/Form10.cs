@@ -278,9 +278,8 @@ namespace WindowsApplication5
 
 		private void tensuu_set()
 		{
-			// A new blank bitmap is made on each call so that numbers from before a clear are not
-			// left under the new ones.
-			pictureBox3.Image = new Bitmap(pictureBox3.Width,pictureBox3.Height);
+			// seiseki_set makes a new blank bitmap on each call so that numbers from before a clear
+			// are not left under the new ones.
 			seiseki_set();
 			// Each call is (kind, x offset, y offset). Kinds 0 to 4 are addition, subtraction,
 			// multiplication, division and consumption tax, matching the section order in
